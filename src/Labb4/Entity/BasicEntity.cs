@@ -51,6 +51,11 @@ namespace Labb4.Entity
 			EntityManager.Instance.AddEntity( this );
 		}
 
+		public void Activate()
+		{
+			Activate( 0 );
+		}
+
 		public void Activate( int currentTime )
 		{
 			m_Active = true;

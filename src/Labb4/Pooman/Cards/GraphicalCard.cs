@@ -1,5 +1,4 @@
 using Labb4.Entity;
-using Labb4.Managers;
 
 namespace Labb4.Pooman.Cards
 {

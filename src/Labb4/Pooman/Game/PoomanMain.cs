@@ -7,7 +7,6 @@ using Labb4.Pooman.Players;
 using Labb4.Pooman.Misc;
 using Labb4.Pooman.Cards;
 
-using Labb4.Managers;
 
 using patterns;
 using tools;

@@ -262,9 +262,9 @@ namespace Labb4.Pooman.Game
 
 		public void Save(List<string> fileContent, int round)
 		{
-			// The "plays" count key carries no round prefix, and Load reads it under the same
+			// The "plays" count key carries the round prefix, and Load reads it under the same
 			// name.
-			fileContent.Add("plays " + m_Plays.Count);
+			fileContent.Add("round_" + round.ToString() + "_plays " + m_Plays.Count);
 			int playCount = 0;
 			foreach (PlayerPileWrapper wrap in m_Plays)
 			{
@@ -276,7 +276,7 @@ namespace Labb4.Pooman.Game
 		public void Load(tools.Config config, int round)
 		{
 			int plays = 0;
-			if (MainForm.ErrorCheck(config.GetInt("plays", ref plays)))
+			if (MainForm.ErrorCheck(config.GetInt("round_" + round.ToString() + "_plays", ref plays)))
 			{
 				for (int i = 0; i < plays; ++i)
 				{
