@@ -65,6 +65,7 @@ namespace Labb4.Pooman.Players
 				// Only moves over once: phase 1 cards are merged into the won hand, reset and
 				// shown with the chosen display mode.
 				m_HandPhase2.Cards.Add( m_HandPhase1.Cards );
+				m_HandPhase1.Cards.Clear();
 				m_HandPhase2.Cards.ResetAllCards();
 				foreach ( Card card in m_HandPhase2.Cards )
 				{
