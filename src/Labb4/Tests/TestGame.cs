@@ -79,8 +79,13 @@ namespace Labb4.Tests {
 		[Test]
 		public void TestStartAndClose() {
 			ClearPlayers();
+			Properties.Instance.DisplayTimeForWonCards = 0;
 			MainForm form = new MainForm();
 
+			// The start reads the settings file and deals three cards to each player.
+			Config settings = new Config();
+			settings.Open(Properties.Instance.StartPath + "resources\\configfiles\\settings.txt");
+			Assert.AreEqual(ReadInt(settings, "display_time"), Properties.Instance.DisplayTimeForWonCards);
 			Assert.AreEqual(3, PlayerManager.Instance.Count);
 			for (int i = 0; i < 3; i++) {
 				Assert.AreEqual(3, PlayerManager.Instance[i].CurrentHand.Cards.Count);
@@ -95,14 +100,18 @@ namespace Labb4.Tests {
 
 
 		[Test]
-		public void TestNewGameDeals() {
+		public void TestNewGameDealsAgain() {
 			PoomanMain main = NewGame();
+			Player human = PlayerManager.Instance[0];
+			main.ChanceCard(human);
+			Assert.AreEqual(4, human.CurrentHand.Cards.Count);
 
+			main.ResetGame();
 			for (int i = 0; i < 3; i++) {
 				Assert.AreEqual(3, PlayerManager.Instance[i].CurrentHand.Cards.Count);
 			}
 			Assert.AreEqual(43, ReadInt(Save(main, Path.GetTempFileName()), "deck"));
-		}// TestNewGameDeals
+		}// TestNewGameDealsAgain
 
 
 		[Test]
