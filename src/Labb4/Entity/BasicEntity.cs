@@ -70,7 +70,7 @@ namespace Labb4.Entity
 		{
 			m_DelayedActivation = true;
 			m_Counter = currentTime;
-			m_DelayedActivationTimer = delay;
+			m_DelayedActivationTimer = currentTime + delay;
 		}
 
 		public void Deactivate()

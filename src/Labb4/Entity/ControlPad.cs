@@ -338,7 +338,7 @@ namespace Labb4.Entity
 				
                 
                 // set new direction
-                m_Entity.Direction += directionChange * FrameRateReCalc( ref deltaTime );
+                m_Entity.Direction += directionChange;
 			}
 
 

@@ -41,7 +41,7 @@ namespace Labb4.Entity
 
         /// <summary>
         /// Unknown names are ignored. Selecting the animation already at the head does nothing, so
-        /// it keeps running rather than restarting.
+        /// it keeps running rather than restarting; one already last in the queue is not added again.
         /// </summary>
         public override void SelectAnimation(string name)
         {
@@ -52,7 +52,8 @@ namespace Labb4.Entity
                 {
                     m_AnimationQueue.Add(m_Animations[name]);
                 }
-                else if (m_AnimationQueue[0] != m_Animations[name])
+                else if (m_AnimationQueue[0] != m_Animations[name] &&
+                    m_AnimationQueue[m_AnimationQueue.Count - 1] != m_Animations[name])
                 {
                     m_AnimationQueue.Add(m_Animations[name]);
                     // A head marked MustFinish stays until its last frame is reached in Update;

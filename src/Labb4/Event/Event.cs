@@ -80,14 +80,14 @@ namespace Labb4.Event
                         if (MainForm.ErrorCheck(configFile.GetString("picture_entity_config_file", ref pEntityConfigFile)))
                         {
                             factory = new PictureEntityFactory();
-                            // The factory can return null on a bad file, and the property
-                            // assignments below would then throw.
+                            // The factory returns null on a bad file; the event then has no picture.
                             m_EventImage = factory.GetProduct(Properties.Instance.StartPath + pEntityConfigFile);
                             int xpos = 0, ypos = 0;
                             float direction = 0, velocity = 0;
                             // Position and motion are only applied when all four values load;
                             // otherwise the factory's values stay.
-                            if (MainForm.ErrorCheck(configFile.GetInt("image_entity_x", ref xpos))
+                            if (m_EventImage != null
+                                && MainForm.ErrorCheck(configFile.GetInt("image_entity_x", ref xpos))
                                 && MainForm.ErrorCheck(configFile.GetInt("image_entity_y", ref ypos))
                                 && MainForm.ErrorCheck(configFile.GetFloat("image_entity_dir", ref direction))
                                 && MainForm.ErrorCheck(configFile.GetFloat("image_entity_vel", ref velocity)))
@@ -98,14 +98,11 @@ namespace Labb4.Event
                                 m_EventImage.Velocity = velocity;
                             }
 
-                            if (hasControler)
+                            if (hasControler && m_EventImage != null)
                             {
                                 m_EventImage.Controler = controler;
                                 if (controler is ControlDestination)
                                 {
-                                    // When both picture and animation exist, destinations are
-                                    // loaded twice into the one shared controller, duplicating the
-                                    // path.
                                     LoadDestinations(controler, configFile);
                                 }
                             }
@@ -122,7 +119,8 @@ namespace Labb4.Event
                             m_EventAnimation = factory.GetProduct(Properties.Instance.StartPath + sEntityConfigFile);
                             int xpos = 0, ypos = 0;
                             float direction = 0, velocity = 0;
-                            if (MainForm.ErrorCheck(configFile.GetInt("sprite_entity_x", ref xpos))
+                            if (m_EventAnimation != null
+                                && MainForm.ErrorCheck(configFile.GetInt("sprite_entity_x", ref xpos))
                                 && MainForm.ErrorCheck(configFile.GetInt("sprite_entity_y", ref ypos))
                                 && MainForm.ErrorCheck(configFile.GetFloat("sprite_entity_dir", ref direction))
                                 && MainForm.ErrorCheck(configFile.GetFloat("sprite_entity_vel", ref velocity)))
@@ -133,11 +131,13 @@ namespace Labb4.Event
                                 m_EventAnimation.Velocity = velocity;
                             }
 
-                            if (hasControler)
+                            if (hasControler && m_EventAnimation != null)
                             {
                                 m_EventAnimation.Controler = controler;
                                 if (controler is ControlDestination)
                                 {
+                                    // The one shared controller may hold the picture's copy.
+                                    ((ControlDestination)controler).RemoveAllDestinations();
                                     LoadDestinations(controler, configFile);
                                 }
                             }

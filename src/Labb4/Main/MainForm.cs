@@ -93,6 +93,7 @@ namespace Labb4.Main {
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
 			Application.Run(new MainForm());
+			myListener.Close();
 		}
 
 		public void RunPoo() {
@@ -314,6 +315,7 @@ namespace Labb4.Main {
 
 		protected void ToolTipDeactivate(object sender, EventArgs e) {
 			TheToolTip.Hide(this);
+			m_ToolTipLocation = new Point(0, 0);
 		}
 		#endregion
 

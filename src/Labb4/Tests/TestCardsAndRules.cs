@@ -50,6 +50,25 @@ namespace Labb4.Tests {
 
 
 		[Test]
+		public void TestShuffleMovesTheTopCard() {
+			// The top card is dealt first; of three shuffles at least one moves it.
+			Deck deck = new Deck();
+			Card top = deck[51];
+			bool moved = false;
+			for (int i = 0; i < 3; i++) {
+				deck.Shuffle();
+				moved |= deck[51] != top;
+			}
+			Assert.IsTrue(moved);
+			Assert.AreEqual(52, deck.Count);
+
+			CardPile empty = new CardPile();
+			empty.Shuffle();
+			Assert.AreEqual(0, empty.Count);
+		}// TestShuffleMovesTheTopCard
+
+
+		[Test]
 		public void TestPhase1PlaysOneValue() {
 			Card eightOfSpades = new Card(Card.Suit.Spade, Card.Rank.Eight);
 			Card eightOfHearts = new Card(Card.Suit.Heart, Card.Rank.Eight);

@@ -136,6 +136,54 @@ namespace Labb4.Tests {
 
 
 		[Test]
+		public void TestTurningKeepsToTime() {
+			// One second of a soft right turn, 0.005 a frame at 60 frames per second, turns as
+			// far in 100 ms frames as in 10 ms frames.
+			foreach (int frameLength in new int[] { 100, 10 }) {
+				BasicEntity penguin = new SpriteEntityFactory().GetProduct(
+					Properties.Instance.StartPath + "resources\\configfiles\\penguin.txt");
+				ControlPad pad = new ControlPad();
+				penguin.Controler = pad;
+				pad.Pad(Labb4.Entity.Control.PadKey.UP, true);
+				pad.Pad(Labb4.Entity.Control.PadKey.SOFT_RIGHT, true);
+				int deltaTime = frameLength;
+				for (int time = 0; time < 1000; time += frameLength) {
+					pad.UpdateEntity(ref deltaTime);
+				}
+				Assert.AreEqual(0.3f, penguin.Direction, 0.001f, frameLength + " ms frames");
+			}
+		}// TestTurningKeepsToTime
+
+
+		[Test]
+		public void TestPictureAndSpriteFollowThePathOnce() {
+			// The penguin goes right to 300 and back to 100, then stands there; the trump
+			// picture shares its destination control.
+			string file = Path.GetTempFileName();
+			File.WriteAllLines(file, new string[] {
+				"event_animation true", "event_picture true", "event_control true", "event_sound false",
+				"event_control_type destination",
+				"picture_entity_config_file resources\\configfiles\\trump.txt",
+				"image_entity_x 500", "image_entity_y 400", "image_entity_dir 0", "image_entity_vel 0",
+				"sprite_entity_config_file resources\\configfiles\\penguin.txt",
+				"sprite_entity_x 100", "sprite_entity_y 100", "sprite_entity_dir 0", "sprite_entity_vel 0",
+				"control_destinations 2",
+				"control_destination_0_x 300", "control_destination_0_y 100", "control_destination_0_vel 400",
+				"control_destination_1_x 100", "control_destination_1_y 100", "control_destination_1_vel 400",
+				"event_infos 2",
+				"event_info_0_task playanimation", "event_info_0_time 0", "event_info_0_specs 1",
+				"event_info_0_spec_0 stand",
+				"event_info_1_task endevent", "event_info_1_time 5000", "event_info_1_specs 0" });
+			Event.EventHandler.Instance.AddEventAndPlay(EventManager.Instance.GetEvent(file));
+
+			RunFrames(300);
+			Assert.AreEqual(Color.Black.ToArgb(), m_Screen.GetPixel(110, 130).ToArgb());
+			RunFrames(900);
+			Assert.AreNotEqual(Color.Black.ToArgb(), m_Screen.GetPixel(110, 130).ToArgb());
+		}// TestPictureAndSpriteFollowThePathOnce
+
+
+		[Test]
 		public void TestSettingsDialogSaves() {
 			string path = Properties.Instance.StartPath + "resources\\configfiles\\settings.txt";
 			string[] original = File.ReadAllLines(path);

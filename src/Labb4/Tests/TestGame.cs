@@ -160,6 +160,33 @@ namespace Labb4.Tests {
 
 
 		[Test]
+		public void TestComputerPlaysAgainAfterItsHandRanOut() {
+			PoomanMain main = NewGame();
+			Player ai = PlayerManager.Instance[1];
+			CardPile hand = new CardPile(ai.CurrentHand.Cards);
+			ai.CurrentHand.Cards.Clear();
+			ai.Controler.SelectCards();
+			Assert.IsFalse(ai.Controler.PressedPlay);
+
+			// Phase 2 gives it cards again, and it plays them.
+			ai.CurrentHand.Cards.Add(hand);
+			main.SwitchPhase();
+			ai.Controler.SelectCards();
+			Assert.IsTrue(ai.Controler.PressedPlay);
+		}// TestComputerPlaysAgainAfterItsHandRanOut
+
+
+		[Test]
+		public void TestPhase2StickWithAnUnknownSeat() {
+			// A saved swarm naming a seat that no player holds gives a missing player; the stick
+			// goes on without it.
+			PlayerSwarm swarm = new PlayerSwarm();
+			swarm.AddPlayer(null);
+			Assert.IsFalse(new Stick().GetLastPlayer(ref swarm));
+		}// TestPhase2StickWithAnUnknownSeat
+
+
+		[Test]
 		public void TestSaveAndOpenStickOfTwoRounds() {
 			PoomanMain main = NewGame();
 

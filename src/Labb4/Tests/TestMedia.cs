@@ -22,6 +22,14 @@ namespace Labb4.Tests {
 			RenderManager.Instance.CLS();
 		}
 
+		private SpriteEntity Penguin() {
+			SpriteEntity penguin = (SpriteEntity)new SpriteEntityFactory().GetProduct(
+				Properties.Instance.StartPath + "resources\\configfiles\\penguin.txt");
+			penguin.Xpos = 10;
+			penguin.Ypos = 10;
+			return penguin;
+		}
+
 
 		// -- tests --
 		[Test]
@@ -57,10 +65,7 @@ namespace Labb4.Tests {
 
 		[Test]
 		public void TestSpriteDrawsItsCurrentFrame() {
-			SpriteEntity penguin = (SpriteEntity)new SpriteEntityFactory().GetProduct(
-				Properties.Instance.StartPath + "resources\\configfiles\\penguin.txt");
-			penguin.Xpos = 10;
-			penguin.Ypos = 10;
+			SpriteEntity penguin = Penguin();
 			penguin.SelectAnimation("walk");
 			penguin.Activate();
 
@@ -77,6 +82,47 @@ namespace Labb4.Tests {
 			RenderTarget.Show();
 			Assert.AreEqual(Color.FromArgb(0x33, 0x33, 0x44).ToArgb(), m_Screen.GetPixel(40, 40).ToArgb());
 		}// TestSpriteDrawsItsCurrentFrame
+
+
+		[Test]
+		public void TestAnimationAskedForEveryFrameQueuesOnce() {
+			// "wave" must finish its four 200 ms frames; "walk", asked for on every frame
+			// meanwhile, then plays once, and "stand" shows frame 0 from then on.
+			SpriteEntity penguin = Penguin();
+			penguin.Activate();
+			penguin.SelectAnimation("wave");
+			for (int time = 0; time < 2000; time += 20) {
+				if (time < 600) {
+					penguin.SelectAnimation("walk");
+				}
+				if (time == 600) {
+					penguin.SelectAnimation("stand");
+				}
+				int deltaTime = 20;
+				penguin.Update(ref deltaTime);
+				penguin.Draw();
+				RenderTarget.Show();
+				if (time >= 1400) {
+					Assert.AreEqual(Color.FromArgb(0x11, 0x11, 0x11).ToArgb(), m_Screen.GetPixel(40, 40).ToArgb(), "at " + time);
+				}
+			}
+		}// TestAnimationAskedForEveryFrameQueuesOnce
+
+
+		[Test]
+		public void TestDelayedActivationWaitsItsDelay() {
+			// Asked at 1000 ms to show 500 ms later, the sprite stays hidden until then.
+			SpriteEntity penguin = Penguin();
+			penguin.Activate(1000, 500);
+			int deltaTime = 20;
+			penguin.Update(ref deltaTime);
+			Assert.IsFalse(penguin.Active);
+
+			for (int time = 20; time <= 500; time += 20) {
+				penguin.Update(ref deltaTime);
+			}
+			Assert.IsTrue(penguin.Active);
+		}// TestDelayedActivationWaitsItsDelay
 
 
 		[Test]

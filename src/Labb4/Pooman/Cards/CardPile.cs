@@ -96,10 +96,10 @@ namespace Labb4.Pooman.Cards
 			int jag = m_Rand.Next(900,1500);
 			for(int i = 0; i < jag;i++)
 			{
-				// Random.Next has an exclusive upper bound, so from and to run 1..Count-1;
-				// MoveCard subtracts one, so the last card is never picked as a source.
-				int from = m_Rand.Next(1,m_Cards.Count);
-				int to = m_Rand.Next(1,m_Cards.Count);
+				// Random.Next has an exclusive upper bound, so from runs 1..Count and to
+				// 1..Count+1, where Count+1 is the place after the last card.
+				int from = m_Rand.Next(1,m_Cards.Count+1);
+				int to = m_Rand.Next(1,m_Cards.Count+2);
 				MoveCard(from,to);
 			}
 		}

@@ -180,7 +180,7 @@ namespace Labb4.Pooman.Game
 				m_Winner = m_CurrentPlayer;
 			}
 			// A player whose hand is empty leaves the swarm.
-			if (m_CurrentPlayer.CurrentHand.Cards.Count == 0)
+			if (m_CurrentPlayer != null && m_CurrentPlayer.CurrentHand.Cards.Count == 0)
 			{
 				swarm.RemovePlayer(m_CurrentPlayer);
 			}

@@ -70,7 +70,7 @@ namespace Labb4.Pooman.Misc
 				{
 					count += time;
 				}
-				float avg = (float)count / m_FrameRateMediumValue;
+				float avg = (float)count / m_FrameRateCounter.Count;
 				m_FrameRate = (int)(1000 / avg);
 				m_FrameRateCounter.Clear();
 			}

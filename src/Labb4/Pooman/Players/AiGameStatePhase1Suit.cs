@@ -133,7 +133,7 @@ namespace Labb4.Pooman.Players
 							int connOrig = ConnectedCards( player.HandPhase2.Cards );
 							int connNew = ConnectedCards( temp2 );
 							// Run score gained, minus the distance of every unconnected incoming
-							// card; -1 or more counts as worth taking.
+							// card; more than -1 counts as worth taking.
 							int diff = connNew - connOrig;
 							foreach ( Card c in temp3 )
 							{
@@ -222,15 +222,15 @@ namespace Labb4.Pooman.Players
 				}
 				else
 				{
-					// Cannot beat the table: play the card adding the least run score, breaking
-					// ties toward the higher value.
-					CardPile pile = new CardPile( player.CurrentHand.Cards );
+					// Cannot beat the table: play the card adding the least run score to the won
+					// hand, breaking ties toward the higher value.
+					CardPile pile = new CardPile( player.HandPhase2.Cards );
 					Card low = player.CurrentHand.Cards[0];
 					pile.Add( low );
 					int con = ConnectedCards( pile );
 					foreach ( Card c in player.CurrentHand.Cards )
 					{
-						pile = new CardPile( player.CurrentHand.Cards );
+						pile = new CardPile( player.HandPhase2.Cards );
 						pile.Add( c );
 						int cardCon = ConnectedCards( pile );
 						if ( cardCon < con ||

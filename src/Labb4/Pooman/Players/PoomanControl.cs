@@ -37,9 +37,9 @@ namespace Labb4.Pooman.Players
 
 		public virtual void SelectCards()
 		{
-			// An empty current hand marks the phase as over for this control.
-			if ( m_Player.CurrentHand.Cards.Count == 0 )
-			    m_CurrentPhaseIsOver = true;
+			// An empty current hand marks the phase as over for this control, until it holds
+			// cards again.
+			m_CurrentPhaseIsOver = ( m_Player.CurrentHand.Cards.Count == 0 );
 		}
 
 		public virtual string DisplayType()
