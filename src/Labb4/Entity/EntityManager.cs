@@ -130,7 +130,7 @@ namespace Labb4.Entity
 
 			// remove Die()'d objects
 			bool deleteObjects = true;
-			BasicEntity m_DeleteThis = null;
+			BasicEntity deleteThis = null;
 			
 			// Removal happens outside the foreach, since changing the list while looping over it
 			// throws; one entity is removed per pass until none is due.
@@ -141,13 +141,13 @@ namespace Labb4.Entity
 					// Strictly less, so an entity is removed at the first frame after the one
 					// where it died.
 					if ( entity.TimeToDie > 0 && entity.TimeToDie < m_Counter )
-						m_DeleteThis = entity;
+						deleteThis = entity;
 				}
 				
-				if ( m_DeleteThis != null )
+				if ( deleteThis != null )
 				{
-					m_Entities.Remove( m_DeleteThis );
-					m_DeleteThis = null;
+					m_Entities.Remove( deleteThis );
+					deleteThis = null;
 				}
 				else
 				{

@@ -48,8 +48,8 @@ namespace Labb4.Main {
 				list.Add( "mute_audio " + m_Settings.MuteAudio.ToString().ToLower() );
 				list.Add( "help_bubbles " + m_Settings.ToolTip.ToString().ToLower() );
 				list.Add( "display_time " + m_Settings.DisplayTimeForWonCards.ToString() );
-				ListFileTool FileSave = new ListFileTool();
-				FileSave.SaveListToFile( m_Settings.StartPath + @"resources\configfiles\settings.txt",
+				ListFileTool listFileTool = new ListFileTool();
+				listFileTool.SaveListToFile( m_Settings.StartPath + @"resources\configfiles\settings.txt",
 				                         list, true );
 			}
 			this.Close();

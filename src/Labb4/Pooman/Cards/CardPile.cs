@@ -93,8 +93,8 @@ namespace Labb4.Pooman.Cards
 		{
 			// Runs a random number of single-card moves, between 900 and 1499 of them, each taking
 			// one card out and putting it back elsewhere.
-			int jag = m_Rand.Next(900,1500);
-			for(int i = 0; i < jag;i++)
+			int moves = m_Rand.Next(900,1500);
+			for(int i = 0; i < moves;i++)
 			{
 				// Random.Next has an exclusive upper bound, so from runs 1..Count and to
 				// 1..Count+1, where Count+1 is the place after the last card.

@@ -24,13 +24,13 @@ namespace Labb4.Pooman.Cards
 		}
 		public int SelectedCards()
 		{
-			int temp = 0;
+			int count = 0;
 			foreach(Card card in m_Cards)
 			{
 				if(card.Selected)
-					temp++;
+					count++;
 			}
-			return temp;
+			return count;
 		}
 		public void Save(List<string> fileContent,string player,string hand,string displayType)
 		{

@@ -371,8 +371,8 @@ namespace Labb4.Pooman.Game
 			EntityManager.Instance.Clear();
 			ControlManager.Instance.Clear();
 
-			PictureEntityFactory hejsan = new PictureEntityFactory();
-			hejsan.GetProduct(Properties.Instance.StartPath + "resources\\configfiles\\background.txt").Activate();
+			PictureEntityFactory backgroundFactory = new PictureEntityFactory();
+			backgroundFactory.GetProduct(Properties.Instance.StartPath + "resources\\configfiles\\background.txt").Activate();
 
 			StandardDisplayModeForAiCards = "hidden";
 			if(Properties.Instance.OpenCards)

@@ -249,9 +249,9 @@ namespace Labb4.Pooman.Game
 			fileContent.Add("last_player_to_pick_up_cards " + lastPlayerToPickupCards);
 			fileContent.Add("rounds " + m_Rounds.Count.ToString());
 			int round = 0;
-			foreach (Round wont in m_Rounds)
+			foreach (Round roundToSave in m_Rounds)
 			{
-				wont.Save(fileContent, round);
+				roundToSave.Save(fileContent, round);
 				++round;
 			}
 		}

@@ -110,34 +110,34 @@ namespace Labb4.Pooman.Players
 							#endregion
 
 							#region Make two piles. Temp.. and just for fun, one with cards on table.
-							// temp2 holds the won hand plus the chosen card and the table cards;
-							// temp3 holds only the candidate gain, used to charge a distance for
-							// each card that would not join a run.
-							CardPile temp2 = new CardPile( player.HandPhase2.Cards );
-							CardPile temp3 = new CardPile();
-							temp2.Add( select );
-							temp3.Add( select );
+							// wonAfterTake holds the won hand plus the chosen card and the table
+							// cards; incoming holds only the candidate gain, used to charge a
+							// distance for each card that would not join a run.
+							CardPile wonAfterTake = new CardPile( player.HandPhase2.Cards );
+							CardPile incoming = new CardPile();
+							wonAfterTake.Add( select );
+							incoming.Add( select );
 							int cardsOnTable = 0;
 							foreach ( CardPile pile in m_GameTable.CardsOnTable )
 							{
-								temp2.Add( pile );
-								temp3.Add( pile );
+								wonAfterTake.Add( pile );
+								incoming.Add( pile );
 								cardsOnTable += pile.Count;
 							}
-							// NotConnected checks neighbours by index, so temp2 must be sorted
-							// first.
-							temp2.Sort();
+							// NotConnected checks neighbours by index, so wonAfterTake must be
+							// sorted first.
+							wonAfterTake.Sort();
 							#endregion
 
 							#region Check how far off the cards are from hand2
 							int connOrig = ConnectedCards( player.HandPhase2.Cards );
-							int connNew = ConnectedCards( temp2 );
+							int connNew = ConnectedCards( wonAfterTake );
 							// Run score gained, minus the distance of every unconnected incoming
 							// card; more than -1 counts as worth taking.
 							int diff = connNew - connOrig;
-							foreach ( Card c in temp3 )
+							foreach ( Card c in incoming )
 							{
-								if ( NotConnected( c, temp2 ) )
+								if ( NotConnected( c, wonAfterTake ) )
 								    diff -= Distance( c, player.HandPhase2.Cards );
 							}
 							#endregion

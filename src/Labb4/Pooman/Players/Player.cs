@@ -146,11 +146,11 @@ namespace Labb4.Pooman.Players
 
 		public Evaluation EvaluateBasedOnSuit( CardPile cards )
 		{
-			AiGameStatePhase1Suit temp = new AiGameStatePhase1Suit();
+			AiGameStatePhase1Suit suitAi = new AiGameStatePhase1Suit();
 			int distSum = 0;
 			foreach ( Card c in cards )
 			{
-				distSum += temp.Distance( c, m_HandPhase2.Cards );
+				distSum += suitAi.Distance( c, m_HandPhase2.Cards );
 			}
 
 			Evaluation eval = Evaluation.NA;
