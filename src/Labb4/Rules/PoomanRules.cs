@@ -21,7 +21,7 @@ namespace Labb4.Rules {
 		private Round m_CurrentRound;
 		private Trump m_CurrentTrump;
 		private PoomanMain m_PoomanMain;
-		private Deck Cards;
+		private Deck m_Cards;
 
 		// We must do this to prevent outside defination. It is private 
 		// and will never be called outside of this class.
@@ -37,7 +37,7 @@ namespace Labb4.Rules {
 			m_CurrentTrump = null;
 
 			m_PoomanMain = null;
-			Cards = null;
+			m_Cards = null;
 		}// constructor
 
 
@@ -53,25 +53,25 @@ namespace Labb4.Rules {
 
 
 		/// <summary>
-		/// Cards exists only between PrepareForLoad and FinnishUpLoad; GetCard outside that window
+		/// m_Cards exists only between PrepareForLoad and FinishUpLoad; GetCard outside that window
 		/// works on a null deck.
 		/// </summary>
 		public void PrepareForLoad() {
-			Cards = new Deck();
-			Cards.ResetAllCards();
+			m_Cards = new Deck();
+			m_Cards.ResetAllCards();
 		}// PrepareForLoad
 
 
-		public void FinnishUpLoad() {
-			if (Cards.Count > 0) {
-				Cards.Clear();
+		public void FinishUpLoad() {
+			if (m_Cards.Count > 0) {
+				m_Cards.Clear();
 			}
-			Cards = null;
-		}// FinnishUpLoad
+			m_Cards = null;
+		}// FinishUpLoad
 
 
 		public Card GetCard(Card.Suit suit, Card.Rank rank) {
-			return Cards.GetAndRemoveCard(suit, rank);
+			return m_Cards.GetAndRemoveCard(suit, rank);
 		}// GetCard
 
 

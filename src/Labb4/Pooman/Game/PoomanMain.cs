@@ -46,7 +46,7 @@ namespace Labb4.Pooman.Game
 			m_Phase2 = new GameStatePhase2(this);
 			m_MinimumNumberOfCardsInDeck = 2;
 
-			StandardDisplayModeForAiCards = "hidden";
+			m_StandardDisplayModeForAiCards = "hidden";
 
 
 			m_Trump = new Trump();
@@ -106,7 +106,7 @@ namespace Labb4.Pooman.Game
 					// True only for a normal deal; the trump-card case and a call outside phase 1
 					// both return false.
 					returnValue = true;
-					string graphicCard = StandardDisplayModeForAiCards;
+					string graphicCard = m_StandardDisplayModeForAiCards;
 					if(player == m_Player1)
 						graphicCard = "normal";
 
@@ -242,7 +242,7 @@ namespace Labb4.Pooman.Game
 					m_AiSuitPlayer.Load(config, "ai_suit_player");
 					m_AiValuePlayer.Load(config,"ai_value_player");
 
-					Rules.PoomanRules.Instance.FinnishUpLoad();
+					Rules.PoomanRules.Instance.FinishUpLoad();
 
 
 					// Sort the cards
@@ -289,11 +289,11 @@ namespace Labb4.Pooman.Game
 				m_Player1.CurrentHand.Cards.Sort();
 				m_Player1.PositionCards();
 
-				m_AiSuitPlayer.SwitchToHand2(StandardDisplayModeForAiCards);
+				m_AiSuitPlayer.SwitchToHand2(m_StandardDisplayModeForAiCards);
 				m_AiSuitPlayer.CurrentHand.Cards.Sort();
 				m_AiSuitPlayer.PositionCards();
 
-				m_AiValuePlayer.SwitchToHand2(StandardDisplayModeForAiCards);
+				m_AiValuePlayer.SwitchToHand2(m_StandardDisplayModeForAiCards);
 				m_AiValuePlayer.CurrentHand.Cards.Sort();
 				m_AiValuePlayer.PositionCards();
 
@@ -374,9 +374,9 @@ namespace Labb4.Pooman.Game
 			PictureEntityFactory backgroundFactory = new PictureEntityFactory();
 			backgroundFactory.GetProduct(Properties.Instance.StartPath + "resources\\configfiles\\background.txt").Activate();
 
-			StandardDisplayModeForAiCards = "hidden";
+			m_StandardDisplayModeForAiCards = "hidden";
 			if(Properties.Instance.OpenCards)
-				StandardDisplayModeForAiCards = "normal";
+				m_StandardDisplayModeForAiCards = "normal";
 
 			// The first call has no deck yet; on later calls the old cards are cleared from
 			// players and table before a new deck is made.
@@ -413,7 +413,7 @@ namespace Labb4.Pooman.Game
 		private GameStatePhase1 m_Phase1;
 		private GameStatePhase2 m_Phase2;
 
-		private string StandardDisplayModeForAiCards;
+		private string m_StandardDisplayModeForAiCards;
 
 		/// <summary>
 		/// The trump as a simple "holder".
