@@ -16,21 +16,20 @@ namespace Labb4.Rules {
 
 
 		public override void PerformDealCards(Player player, PoomanMain poo) {
-			// a safty precaution if we get stuck..
-			int safty = 500;
+			// the first card dealt shows after this many milliseconds
+			int delay = 500;
 			bool outOfCards = false;
 			// Stops at three cards or on the first failed deal, so an empty deck leaves the hand
 			// short.
 			while (player.CurrentHand.Cards.Count < m_NumberOfCardsToHold &&
 				!outOfCards) {
 
-				if (!poo.DealOneCardToPlayer(player, safty)) {
+				if (!poo.DealOneCardToPlayer(player, delay)) {
 					outOfCards = true;
 				}
 	
-				// The value passed on doubles per card dealt: 500, 1000, 2000 when filling an
-				// empty hand.
-				safty *= 2;
+				// The delay doubles per card dealt: 500, 1000, 2000 when filling an empty hand.
+				delay *= 2;
 			}// while
 		}// PerformDealCards
 

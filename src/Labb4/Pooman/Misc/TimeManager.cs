@@ -38,7 +38,7 @@ namespace Labb4.Pooman.Misc
 		private int m_GameDeltaTime;
 		private float m_Speed;
 		private List<int> m_FrameRateCounter;
-		private const int m_FrameRateMediumValue = 20;
+		private const int m_FrameRateSamples = 20;
 		private int m_FrameRate;
 
 		#endregion Private members
@@ -63,7 +63,7 @@ namespace Labb4.Pooman.Misc
 			m_FrameRateCounter.Add(deltaTime);
 			// FrameRate is refreshed only once the sample list passes 20 entries, and the list
 			// then starts over. An average of 16 ms gives 62.
-			if (m_FrameRateCounter.Count > m_FrameRateMediumValue)
+			if (m_FrameRateCounter.Count > m_FrameRateSamples)
 			{
 				int count = 0;
 				foreach (int time in m_FrameRateCounter)

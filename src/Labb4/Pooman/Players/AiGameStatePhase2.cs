@@ -21,7 +21,7 @@ namespace Labb4.Pooman.Players
 
 		public override void SelectCardsAccordingToPhase( Player player )
 		{
-			Card highColor = PoomanRules.Instance.CurrentRound.GetHighestCardInPlay( PoomanRules.Instance.CurrentTrump );
+			Card highestInPlay = PoomanRules.Instance.CurrentRound.GetHighestCardInPlay( PoomanRules.Instance.CurrentTrump );
 			bool selectOne = true;
 
 			// Counts breaks in suit or value sequence across the hand; more than one break means a
@@ -51,13 +51,13 @@ namespace Labb4.Pooman.Players
 
 			Card higher = null;
 			// Selects the first card of the led suit that beats it.
-			if ( highColor != null )
+			if ( highestInPlay != null )
 			{
 				foreach ( Card card in player.CurrentHand.Cards )
 				{
 					if ( ( higher == null ) &&
-					     ( card.SuitOfCard == highColor.SuitOfCard ) &&
-					     ( card.ValueOfCard > highColor.ValueOfCard ) )
+					     ( card.SuitOfCard == highestInPlay.SuitOfCard ) &&
+					     ( card.ValueOfCard > highestInPlay.ValueOfCard ) )
 					{
 						higher = card;
 						higher.SelectCard( true );
@@ -84,9 +84,9 @@ namespace Labb4.Pooman.Players
 				}
 			}
 
-			// Relies on highColor being non-null here, because the else branch above always sets
-			// higher.
-			if ( higher == null && highColor.SuitOfCard != PoomanRules.Instance.CurrentTrump.TrumpSuit )
+			// Relies on highestInPlay being non-null here, because the else branch above always
+			// sets higher.
+			if ( higher == null && highestInPlay.SuitOfCard != PoomanRules.Instance.CurrentTrump.TrumpSuit )
 			{
 				foreach ( Card card in player.CurrentHand.Cards )
 					if ( higher == null &&
