@@ -264,7 +264,6 @@ namespace Labb4.Entity
 			// at 33 ms acceleration 1.5 becomes about 2.97.
 			float acceleration = m_Acceleration * FrameRateReCalc( ref deltaTime );
 			float stopSpeed = 0.0f;
-			float forwardSpeed = 0.0f;
 			float speedAdd = 0.0f;
 			
 			// check what the general forward/backward movement should be
@@ -353,61 +352,61 @@ namespace Labb4.Entity
 			{
 				// Each digit picks one animation per press and its flag is cleared, so holding the
 				// key does not reselect it every frame.
-				m_Entity.SelectAnimation( (int) 0 );
+				m_Entity.SelectAnimation( 0 );
 				m_Num0 = false;
 			}
 				
 			if ( m_Num1 )
 			{
-				m_Entity.SelectAnimation( (int) 1 );
+				m_Entity.SelectAnimation( 1 );
 				m_Num1 = false;
 			}
 
 			if ( m_Num2 )
 			{
-				m_Entity.SelectAnimation( (int) 2 );
+				m_Entity.SelectAnimation( 2 );
 				m_Num2 = false;
 			}
 
 			if ( m_Num3 )
             {
-                m_Entity.SelectAnimation( (int) 3 );
+                m_Entity.SelectAnimation( 3 );
                 m_Num3 = false;
             }
 
             if ( m_Num4 )
             {
-                m_Entity.SelectAnimation( (int) 4 );
+                m_Entity.SelectAnimation( 4 );
                 m_Num4 = false;
             }
 
             if ( m_Num5 )
             {
-                m_Entity.SelectAnimation( (int) 5 );
+                m_Entity.SelectAnimation( 5 );
                 m_Num5 = false;
             }
 
             if ( m_Num6 )
             {
-                m_Entity.SelectAnimation( (int) 6 );
+                m_Entity.SelectAnimation( 6 );
                 m_Num6 = false;
             }
 
             if ( m_Num7 )
             {
-                m_Entity.SelectAnimation( (int) 7 );
+                m_Entity.SelectAnimation( 7 );
                 m_Num7 = false;
             }
 
             if ( m_Num8 )
             {
-                m_Entity.SelectAnimation( (int) 8 );
+                m_Entity.SelectAnimation( 8 );
                 m_Num8 = false;
             }
 
             if ( m_Num9 )
             {
-                m_Entity.SelectAnimation( (int) 9 );
+                m_Entity.SelectAnimation( 9 );
                 m_Num9 = false;
             }
 

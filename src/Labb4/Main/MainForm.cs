@@ -176,7 +176,7 @@ namespace Labb4.Main {
 				Point now;
 				// The bubble is anchored to the button's top-right corner, not to the cursor. The
 				// mouse position is overwritten to match.
-				x = checked(((Button)sender).Location.X + ((Button)sender).Width);
+				x = ((Button)sender).Location.X + ((Button)sender).Width;
 				y = ((Button)sender).Location.Y;
 	
 	
@@ -189,9 +189,7 @@ namespace Labb4.Main {
 				if( !now.Equals( m_ToolTipLocation ) ) {
 					m_ToolTipLocation = now;
 	
-					checked {
-						TheToolTip.Show(m_ToolTipString, this, m_InputManager.MouseX + 10, m_InputManager.MouseY + 30);
-					}
+					TheToolTip.Show(m_ToolTipString, this, m_InputManager.MouseX + 10, m_InputManager.MouseY + 30);
 				}
 			}
 		}

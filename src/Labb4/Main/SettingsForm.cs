@@ -30,13 +30,11 @@ namespace Labb4.Main {
 				m_Settings.OpenCards = CheckOpenCards.Checked;
 				m_Settings.MuteAudio = CheckMute.Checked;
 				m_Settings.ToolTip = CheckTooltip.Checked;
-				int time;
 				// An empty or non-numeric time keeps the previous value, while the checkbox
 				// changes are still applied and saved.
 				if( !DisplayTimeTextBox.Text.Equals("") ) {
 					try {
-						time = int.Parse( DisplayTimeTextBox.Text );
-						m_Settings.DisplayTimeForWonCards = time;
+						m_Settings.DisplayTimeForWonCards = int.Parse( DisplayTimeTextBox.Text );
 					} catch {}
 				}
 

@@ -47,8 +47,8 @@ namespace Labb4.Pooman.Cards
 			m_Selected = selected;
 			if(m_Area != null)
 			{
-				float destinationX = (float)m_Pic.Xpos;
-				float destinationY = (float)m_Pic.Ypos;
+				float destinationX = m_Pic.Xpos;
+				float destinationY = m_Pic.Ypos;
 				// Cards in a vertical area never move when selected; the sprite is only sent back
 				// to where it already is.
 				if(!m_Area.Vertical)
