@@ -14,8 +14,8 @@ namespace Labb4.Pooman.Players
 	{
 		#region Enumerations
 		/// <summary>
-		/// BAD, GOOD, GREAT and NA name the event files to play; the LIMIT members are spare
-		/// constants held in the same enum.
+		/// BAD, GOOD, GREAT and NA name the event files to play; the LIMIT members are constants
+		/// held in the same enum, the card limits those EvaluateBasedOnValue compares with.
 		/// </summary>
 		public enum Evaluation
 		{
@@ -117,10 +117,10 @@ namespace Labb4.Pooman.Players
 			bool highFound = false;
 			foreach ( Card c in cards )
 			{
-				if ( c.ValueOfCard <= 7 )
+				if ( c.ValueOfCard <= (int) Evaluation.LOW_CARD_LIMIT )
 				    lowFound = true;
 
-				if ( c.ValueOfCard >= 12 )
+				if ( c.ValueOfCard >= (int) Evaluation.HIGH_CARD_LIMIT )
 				    highFound = true;
 			}
 
