@@ -54,7 +54,7 @@ namespace Labb4.Pooman.Game
 
 		#endregion Singleton
 
-		#region Direction
+		#region Start path
 
 		private readonly string m_StartPath;
 
@@ -66,7 +66,7 @@ namespace Labb4.Pooman.Game
 			}
 		}
 
-		#endregion Direction
+		#endregion Start path
 
 		#region Flags
 
